@@ -24,6 +24,7 @@ namespace UnityEngine {
     }
 
     public class MonoBehaviour : Component {
+        internal bool started;
     }
 
     public class GameObject : Object {
@@ -31,7 +32,9 @@ namespace UnityEngine {
         }
 
         public T AddComponent<T>() where T : Component, new() {
-            return new T { gameObject = this };
+            var component = new T { gameObject = this };
+            Engine.Add(component);
+            return component;
         }
     }
 
@@ -50,6 +53,10 @@ namespace UnityEngine {
         public Vector2 center {
             get { return new Vector2(x + width / 2, y + height / 2); }
             set { x = value.x - width / 2; y = value.y - height / 2; }
+        }
+
+        public override string ToString() {
+            return string.Format("(x:{0}, y:{1}, width:{2}, height:{3})", x, y, width, height);
         }
     }
 
@@ -110,15 +117,16 @@ namespace UnityEngine {
         public static GUISkin skin = new GUISkin();
 
         public static Rect ModalWindow(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) {
-            func(id);
+            Engine.DrawWindow(clientRect, text, () => func(id));
             return clientRect;
         }
 
         public static void Label(Rect position, string text, GUIStyle style) {
+            Engine.Draw("Label", position, text);
         }
 
         public static bool Button(Rect position, string text, GUIStyle style) {
-            return false;
+            return Engine.Clicked(Engine.Draw("Button", position, text));
         }
     }
 
