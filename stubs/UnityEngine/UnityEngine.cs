@@ -5,7 +5,7 @@ using StbImageSharp;
 
 namespace UnityEngine {
     public enum HideFlags { HideAndDontSave = 61 }
-    public enum FontStyle { Normal, Bold }
+    public enum FontStyle { Bold = 1 }
     public enum TextAnchor { UpperCenter, MiddleCenter }
     public enum TextureFormat { ARGB32 }
     public enum FilterMode { Point }
