@@ -1,3 +1,5 @@
+using RalneVan;
+using RalneVan.Default;
 using RalneVan.Default.IAP;
 using RalneVan.IAP;
 using UnityEngine;
@@ -23,7 +25,7 @@ internal class PurchaseMenu : MonoBehaviour {
     private Rect _cancelRect;
 
 	public void Start () {
-        RalneVan.Log.D("Purchase menu started");
+        Log.D("Purchase menu started");
     }
 	
 	/// <summary>
@@ -39,7 +41,7 @@ internal class PurchaseMenu : MonoBehaviour {
         // Guards the frames between CloseWindow and the deferred Destroy so the window is not
         // drawn again.
         if(!_closed) {
-            GUI.ModalWindow(WindowId, _windowRect, DoWindow, "", RalneVan.Default.GuiHelper.WindowStyle);
+            GUI.ModalWindow(WindowId, _windowRect, DoWindow, "", GuiHelper.WindowStyle);
         }
     }
     
@@ -100,19 +102,19 @@ internal class PurchaseMenu : MonoBehaviour {
     }
 
     private void DoWindow(int windowId) {
-        GUI.Label(_titleRect, WindowTitle, RalneVan.Default.GuiHelper.TitleStyle);
+        GUI.Label(_titleRect, WindowTitle, GuiHelper.TitleStyle);
         
         string text = string.Format("Do you want to buy one {0} for {1}?", _product.Title, _product.LocalPrice);
-        GUI.Label(_labelRect, text, RalneVan.Default.GuiHelper.LabelStyle);
+        GUI.Label(_labelRect, text, GuiHelper.LabelStyle);
 
         // Both listener calls happen before CloseWindow, so the listener runs while the menu still
         // exists.
-        if(GUI.Button(_cancelRect, "Cancel", RalneVan.Default.GuiHelper.ButtonStyle)) {
+        if(GUI.Button(_cancelRect, "Cancel", GuiHelper.ButtonStyle)) {
             _listener.PurchaseCancelled(_product);
             CloseWindow();
         }
         
-        if(GUI.Button(_buyRect, "Buy", RalneVan.Default.GuiHelper.ButtonStyle)) {
+        if(GUI.Button(_buyRect, "Buy", GuiHelper.ButtonStyle)) {
             _listener.PurchaseSucceeded(_product);
             CloseWindow();
         }

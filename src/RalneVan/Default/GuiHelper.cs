@@ -38,11 +38,11 @@ namespace RalneVan.Default {
         }
         
         public static Texture2D Back {
-            get { return RalneVan.Default.EmbededResources.White; }
+            get { return EmbededResources.White; }
         }
 
         public static Texture2D BackInverted {
-            get { return RalneVan.Default.EmbededResources.WhiteInverted; }
+            get { return EmbededResources.WhiteInverted; }
         }
 
         private static GUIStyle CreateWindowStyle() {
