@@ -64,12 +64,12 @@ namespace RalneVan.Default {
 
         
         private static GUIStyle CreateLabelStyle() {
-            var title = new GUIStyle(GUI.skin.label);
-            title.fontStyle = FontStyle.Bold;
-            title.alignment = TextAnchor.MiddleCenter;
-            title.fontSize = 15;
-            title.normal.textColor = Color.black;
-            return title;
+            var label = new GUIStyle(GUI.skin.label);
+            label.fontStyle = FontStyle.Bold;
+            label.alignment = TextAnchor.MiddleCenter;
+            label.fontSize = 15;
+            label.normal.textColor = Color.black;
+            return label;
         }
 
         private static GUIStyle CreateButtonStyle() {
