@@ -1,4 +1,3 @@
-using UnityEngine;
 using RalneVan.IAP;
 
 namespace RalneVan.Default.IAP {
